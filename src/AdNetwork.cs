@@ -1,0 +1,21 @@
+/// <summary>
+/// Values skip numbers, and default(AdNetwork) is ADMOBINTERSTITIAL, not EMPTY.
+/// </summary>
+public enum AdNetwork
+{
+    EMPTY = -1,
+    ADMOBINTERSTITIAL = 0,
+    LEADBOLTINTERSTITIAL = 2,
+    CHARTBOOST = 5,
+    CHARTBOOSTMOREAPPS = 6,
+    HEYZAP = 7,
+    REVMOB = 8,
+    ADCOLONY = 9,
+    UNITYADS = 10,
+    REVMOBVIDEO = 11,
+    SUPERSONICINTERSTITIAL = 12,
+    OGURY = 13,
+    SUPERSONICOFFERWALL = 14,
+    SUPERSONIREWARDEDVIDEO = 15,
+    APPLOVININTERSTITIAL = 18
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+public class BgSoundController : MonoBehaviour {
+	// Method 1 : A way of declaring the static instance variable
+	private static BgSoundController instance = null;
+	public static BgSoundController Instance
+	{
+		get { return instance; }
+	}
+	void Awake()
+	{
+		if (instance != null && instance != this)
+		{
+			Destroy(this.gameObject);
+			return;
+		}
+		else
+		{
+			instance = this;
+		}
+		DontDestroyOnLoad(this.gameObject);
+	}
+
+}
