@@ -1,0 +1,15 @@
+// Stand-in for the PlayerPrefsX helper, not the helper itself: booleans kept in PlayerPrefs as 1 and 0.
+using UnityEngine;
+
+public static class PlayerPrefsX
+{
+	public static bool GetBool(string name)
+	{
+		return PlayerPrefs.GetInt(name, 0) == 1;
+	}
+
+	public static void SetBool(string name, bool value)
+	{
+		PlayerPrefs.SetInt(name, value ? 1 : 0);
+	}
+}
