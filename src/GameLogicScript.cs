@@ -923,6 +923,7 @@ public class GameLogicScript : MonoBehaviour
             GameManager.Instance.pauseStatus = true;
 
             showDialog();
+            StartCoroutine(GameWinStars());
 
             // Levels 1–6 move to the next number. Any other level keeps its number.
             switch (GameManager.Instance.currentLevel)

@@ -12,6 +12,9 @@ public class GameManager
 			if (instance == null)
 			{
 				instance = new GameManager();
+				// A rewarded video watched to the end raises Rewardvideo; GameLogicScript.Update
+				// consumes it and extends the time.
+				ConsoliAds.Instance.onRewardedVideoAdCompleted += () => instance.Rewardvideo = true;
 			}
 			return instance;
 		}
