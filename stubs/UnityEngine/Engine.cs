@@ -158,23 +158,14 @@ namespace UnityEngine
 
 		internal static void Destroy(Object obj)
 		{
-			GameObject o = obj as GameObject;
-			if (o == null)
-			{
-				Component c = (Component)obj;
-				c.gameObject.components.Remove(c);
-				c.destroyed = true;
-			}
-			else
-			{
-				foreach (Transform child in o.transform.children.ToArray())
-					Destroy(child.gameObject);
-				if (o.transform.parent != null)
-					o.transform.parent.children.Remove(o.transform);
-				objects.Remove(o);
-				o.components.ForEach(c => c.destroyed = true);
-				o.destroyed = true;
-			}
+			GameObject o = (GameObject)obj;
+			foreach (Transform child in o.transform.children.ToArray())
+				Destroy(child.gameObject);
+			if (o.transform.parent != null)
+				o.transform.parent.children.Remove(o.transform);
+			objects.Remove(o);
+			o.components.ForEach(c => c.destroyed = true);
+			o.destroyed = true;
 			routines.ForEach(r => r.done |= r.owner.destroyed);
 			invokes.RemoveAll(p => p.owner.destroyed);
 		}

@@ -99,11 +99,6 @@ namespace UnityEngine
 		{
 			return a + (b - a) * Mathf.Clamp01(t);
 		}
-
-		public override string ToString()
-		{
-			return FormattableString.Invariant($"({x:0.0}, {y:0.0}, {z:0.0})");
-		}
 	}
 
 	public struct Quaternion

@@ -45,6 +45,7 @@ namespace UnityEngine
 			return name;
 		}
 
+		/// <summary>A GameObject leaves the scene with its children; their coroutines and Invokes stop.</summary>
 		public static void Destroy(Object obj)
 		{
 			Engine.Destroy(obj);
@@ -53,7 +54,7 @@ namespace UnityEngine
 		/// <summary>Keeps the object's root through scene loads.</summary>
 		public static void DontDestroyOnLoad(Object obj)
 		{
-			Transform t = obj is GameObject go ? go.transform : ((Component)obj).transform;
+			Transform t = ((GameObject)obj).transform;
 			while (t.parent != null)
 				t = t.parent;
 			t.gameObject.kept = true;
