@@ -87,22 +87,25 @@ public class Game
 	/// <summary>
 	/// Scene, level, coins (the running count and the saved one), unlocked levels; in the level,
 	/// also the timer, damage, the dialog's texts, stars, the active port, the parcel whose tap
-	/// arrow shows and the other messages that show.
+	/// arrow shows, the other messages that show, the gear and the driving truck's camera angle;
+	/// last, the sounds that play.
 	/// </summary>
 	public string Status()
 	{
 		GameManager manager = GameManager.Instance;
 		string status = "scene " + Application.loadedLevel + " | level " + manager.currentLevel + " | coins " + GameLogicScript.coinsval
 			+ " (saved " + PlayerPrefs.GetInt("stringToStoreCoins") + ") | track " + PlayerPrefs.GetInt("trackcounter");
+		string sounds = " | sounds " + Showing(Scenes.Sounds.Where(sound => sound && sound.GetComponent<AudioSource>().isPlaying));
 		GameLogicScript logic = Scenes.Logic;
 		if (!logic)
-			return status;
+			return status + sounds;
 		IEnumerable<GameObject> texts = OnScreen(GameObject.Find("DialogBox")) ? new[] { "WinText", "GameOverText", "PauseText" }.Select(GameObject.Find) : new GameObject[0];
 		IEnumerable<GameObject> panels = new[] { "FuelRunout", "HelpScreen" }.Select(GameObject.Find).Where(OnScreen);
 		return status + " | timer " + manager.timerTime.ToString("0.0", CultureInfo.InvariantCulture) + " | damage " + manager.damagePlayer
 			+ " | dialog " + Showing(texts) + " | stars " + logic.starObjArry.Count(star => star.activeInHierarchy)
 			+ " | port " + Showing(logic.DryPorts) + " | tap " + Showing(logic.DummyBoxes.Where((parcel, i) => logic.tapArrows[i].activeInHierarchy))
-			+ " | shows " + Showing(Scenes.Messages.Concat(panels));
+			+ " | shows " + Showing(Scenes.Messages.Concat(panels)) + " | gear " + Showing(new[] { logic.gearboxf, logic.gearboxr })
+			+ " | camera " + Showing(logic.cameraArray1.Concat(logic.cameraArray2).Concat(logic.cameraArray3).Concat(logic.cameraArray4)) + sounds;
 	}
 
 	static bool OnScreen(GameObject panel)

@@ -18,6 +18,8 @@ public static class Scenes
 	public static GameLogicScript Logic;
 	public static GameObject Road;
 	public static List<GameObject> Messages;
+	/// <summary>The scenes' AudioSources, kept across loads for the music that BgSoundController keeps.</summary>
+	public static List<GameObject> Sounds = new List<GameObject>();
 
 	public static void Register()
 	{
@@ -30,7 +32,7 @@ public static class Scenes
 		Logic = null;
 		new GameObject("LockInApps", typeof(LockInApps));
 		new GameObject("Store", typeof(SoomlaFoo)).GetComponent<SoomlaFoo>().purchaseIDs = new[] { "remove_ads", "coin_pack" };
-		new GameObject("BgSound", typeof(BgSoundController), typeof(AudioSource));
+		Sound(new GameObject("BgSound", typeof(BgSoundController), typeof(AudioSource)), true);
 	}
 
 	static GameObject Make(string name, GameObject parent, Vector3 position, params Type[] components)
@@ -59,6 +61,15 @@ public static class Scenes
 		GameObject o = Hidden(Make(name, components));
 		Messages.Add(o);
 		return o;
+	}
+
+	/// <summary>An AudioSource that the status line lists while it plays; music plays on awake, as in Unity.</summary>
+	static void Sound(GameObject o, bool playOnAwake)
+	{
+		Sounds.RemoveAll(sound => !sound);
+		Sounds.Add(o);
+		if (playOnAwake)
+			o.GetComponent<AudioSource>().Play();
 	}
 
 	static GameObject[] Row(int count, Func<int, GameObject> make)
@@ -95,7 +106,7 @@ public static class Scenes
 		logic.allLevelsArrayObj = Row(17, i => Make("Area" + i));
 		logic.DryPorts = Row(17, i => Make("Port" + i, null, new Vector3(10 * i, -100, 0), typeof(PortDetection), typeof(TargetOnTrigger), typeof(Collider)));
 		foreach (string sound in new[] { "FuelSound", "BackGround", "GameOverSound", "WinSound", "coinssound", "brakesound" })
-			Make(sound, typeof(AudioSource));
+			Sound(Make(sound, typeof(AudioSource)), sound == "BackGround");
 
 		// The dialog, which Start parks off screen, with its texts, stars and buttons.
 		GameObject dialog = Make("DialogBox");
