@@ -95,7 +95,7 @@ public class Game
 		GameManager manager = GameManager.Instance;
 		string status = "scene " + Application.loadedLevel + " | level " + manager.currentLevel + " | coins " + GameLogicScript.coinsval
 			+ " (saved " + PlayerPrefs.GetInt("stringToStoreCoins") + ") | track " + PlayerPrefs.GetInt("trackcounter");
-		string sounds = " | sounds " + Showing(Scenes.Sounds.Where(sound => sound && sound.GetComponent<AudioSource>().isPlaying));
+		string sounds = " | sounds " + Showing(Scenes.Sounds.Where(sound => sound.GetComponent<AudioSource>().isPlaying));
 		GameLogicScript logic = Scenes.Logic;
 		if (!logic)
 			return status + sounds;
