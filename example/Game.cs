@@ -54,7 +54,7 @@ public class Game
 				Engine.Collide(target, Scenes.Road);
 				break;
 			case "tap":
-				Camera camera = Camera.current;
+				Camera camera = Camera.allCameras.FirstOrDefault();
 				if (camera == null || target == null)
 					return "? nothing to tap: " + words[1];
 				Engine.Click(camera.WorldToScreenPoint(target.transform.position));

@@ -151,6 +151,7 @@ public static class Scenes
 
 		// The truck's camera, and the one that looks at the van at a handover.
 		logic.mainCamera = Make("MainCamera", null, new Vector3(0, 5, -10), typeof(Camera), typeof(RCCCarCamera));
+		logic.mainCamera.tag = "MainCamera";
 		logic.animationCamera = Make("AnimationCamera", null, new Vector3(0, 1, 0), typeof(Camera));
 
 		// The handover: the van with six parcels a little apart, each with its tap arrow, the

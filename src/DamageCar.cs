@@ -15,6 +15,7 @@ public class DamageCar : MonoBehaviour
     public GameObject hurdle2Message;
 
     int checkHurdle;
+    int alerts;                                                             // Warnings started so far.
 
     void Start()
     {
@@ -71,6 +72,7 @@ public class DamageCar : MonoBehaviour
 
     IEnumerator Alert_Message_CoRoutine()
     {
+        int alert = ++alerts;
         if (checkHurdle == 1)
         {
             hurdle1Message.SetActive(true);
@@ -79,8 +81,10 @@ public class DamageCar : MonoBehaviour
         {
             hurdle2Message.SetActive(true);
         }
-        // Both messages hide after three seconds.
+        // Both messages hide three seconds after the newest hit.
         yield return new WaitForSeconds(3f);
+        if (alert != alerts)
+            yield break;
         hurdle1Message.SetActive(false);
         hurdle2Message.SetActive(false);
         checkHurdle = 0;

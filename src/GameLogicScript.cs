@@ -129,7 +129,7 @@ public class GameLogicScript : MonoBehaviour
     /// <summary>
     /// dc1..dc4 follow one pattern: odd while a coin loop is running, even once it has finished. A
     /// copy that arrives mid-loop therefore fails both the "== even" start test and the follow-up
-    /// test.
+    /// test. The last payout's follow-up moves it one step on, so only one copy raises the win.
     /// </summary>
     public int deliveredCount;
     public int dc1;
@@ -159,6 +159,7 @@ public class GameLogicScript : MonoBehaviour
     /// </summary>
     public int gameoverstopper;
     public GameObject allBoxDroppedText;
+    private bool allBoxesLost;                                                      // waitMethod started.
 
     private void Awake()
     {
@@ -291,8 +292,8 @@ public class GameLogicScript : MonoBehaviour
                 GameManager.Instance.timerTime = 240.0f;
                 break;
 
-            default:  // Levels above 8: 8 Min + 40 Sec.
-                if (GameManager.Instance.currentLevel > 8)
+            default:  // Levels above 6: 8 Min + 40 Sec.
+                if (GameManager.Instance.currentLevel > 6)
                 {
                     lapTime = 520.0f;
                     GameManager.Instance.timerTime = 520.0f;
@@ -436,10 +437,10 @@ public class GameLogicScript : MonoBehaviour
         {
             StartCoroutine(reachDestinationMethod());
         }
-        // Losing all six boxes ends the run. waitMethod is restarted each frame, but
-        // gameovercounter lets only the first gameOver take effect.
-        if (collisionDetection.droppedBox[0] && collisionDetection.droppedBox[1] && collisionDetection.droppedBox[2] && collisionDetection.droppedBox[3] && collisionDetection.droppedBox[4] && collisionDetection.droppedBox[5])
+        // Losing all six boxes ends the run. allBoxesLost starts waitMethod only once.
+        if (collisionDetection.droppedBox[0] && collisionDetection.droppedBox[1] && collisionDetection.droppedBox[2] && collisionDetection.droppedBox[3] && collisionDetection.droppedBox[4] && collisionDetection.droppedBox[5] && !allBoxesLost)
         {
+            allBoxesLost = true;
             StartCoroutine(waitMethod());
         }
 
@@ -463,7 +464,7 @@ public class GameLogicScript : MonoBehaviour
             levelCompleteBarObj.SetActive(true);
             // The bar tween calls gameWin again on completion. checkwin makes that second call do
             // nothing.
-            iTween.ScaleTo(GameObject.Find("LevelProBar"), iTween.Hash("x", 1.9, "easeType", "islocal", true, iTween.EaseType.linear, "time", 5.0f, "onComplete", "gameWin", "oncompletetarget", gameObject));
+            iTween.ScaleTo(GameObject.Find("LevelProBar"), iTween.Hash("x", 1.9, "easeType", iTween.EaseType.linear, "islocal", true, "time", 5.0f, "onComplete", "gameWin", "oncompletetarget", gameObject));
 
             if (checkwin)
                 gameWin();
@@ -802,7 +803,7 @@ public class GameLogicScript : MonoBehaviour
     IEnumerator LevelBar_IEnumerator()
     {
         levelCompleteBarObj.SetActive(true);
-        iTween.ScaleTo(GameObject.Find("LevelProBar"), iTween.Hash("x", 1.9, "easeType", "islocal", true, iTween.EaseType.linear, "time", 5.0f, "onComplete", "HidetheLevelBar", "oncompletetarget", gameObject));
+        iTween.ScaleTo(GameObject.Find("LevelProBar"), iTween.Hash("x", 1.9, "easeType", iTween.EaseType.linear, "islocal", true, "time", 5.0f, "onComplete", "HidetheLevelBar", "oncompletetarget", gameObject));
         yield return new WaitForSeconds(4.0f);
         youWin = true;
     }
@@ -885,7 +886,7 @@ public class GameLogicScript : MonoBehaviour
             GameManager.Instance.startTimer = false;
             GameManager.Instance.gameoverStatus = true;
             gameStatus = "gameover";
-            playerVehiclesArray[0].SetActive(false);
+            playerVehiclesArray[GameManager.Instance.truckColor].SetActive(false);
             GameObject.Find("BackGround").GetComponent<AudioSource>().Stop();
             GameObject.Find("FuelSound").GetComponent<AudioSource>().Stop();
             GameObject.Find("GameOverSound").GetComponent<AudioSource>().Play();
@@ -915,7 +916,7 @@ public class GameLogicScript : MonoBehaviour
             GameManager.Instance.pauseStatus = true;
             gameStatus = "win";
             Debug.Log("*************current levelinwin2:" + GameManager.Instance.currentLevel);
-            playerVehiclesArray[0].SetActive(false);
+            playerVehiclesArray[GameManager.Instance.truckColor].SetActive(false);
 
 
             GameObject.Find("BackGround").GetComponent<AudioSource>().Stop();
@@ -1251,23 +1252,23 @@ public class GameLogicScript : MonoBehaviour
         Debug.Log("*************im in level start position set method*********************");
         if (GameManager.Instance.currentLevel == 3)
         {
-            playerVehiclesArray[0].transform.localPosition = new Vector3(314.29f, 950f, 2487.4f);
-            playerVehiclesArray[0].transform.localRotation = Quaternion.Euler(-3.184f, -292.89f, -10.27f);
+            playerVehiclesArray[GameManager.Instance.truckColor].transform.localPosition = new Vector3(314.29f, 950f, 2487.4f);
+            playerVehiclesArray[GameManager.Instance.truckColor].transform.localRotation = Quaternion.Euler(-3.184f, -292.89f, -10.27f);
         }
         else if (GameManager.Instance.currentLevel == 4)
         {
-            playerVehiclesArray[0].transform.localPosition = new Vector3(259.89f, 970.9f, 2689.0f);
-            playerVehiclesArray[0].transform.localRotation = Quaternion.Euler(364.1f, 106.59f, 350.64f);
+            playerVehiclesArray[GameManager.Instance.truckColor].transform.localPosition = new Vector3(259.89f, 970.9f, 2689.0f);
+            playerVehiclesArray[GameManager.Instance.truckColor].transform.localRotation = Quaternion.Euler(364.1f, 106.59f, 350.64f);
         }
         else if (GameManager.Instance.currentLevel == 5)
         {
-            playerVehiclesArray[0].transform.localPosition = new Vector3(605.52f, 995.1f, 2763.7f);
-            playerVehiclesArray[0].transform.localRotation = Quaternion.Euler(365.96f, -145.8f, 365.14f);
+            playerVehiclesArray[GameManager.Instance.truckColor].transform.localPosition = new Vector3(605.52f, 995.1f, 2763.7f);
+            playerVehiclesArray[GameManager.Instance.truckColor].transform.localRotation = Quaternion.Euler(365.96f, -145.8f, 365.14f);
         }
         else if (GameManager.Instance.currentLevel == 6)
         {
-            playerVehiclesArray[0].transform.localPosition = new Vector3(657.43f, 917.6f, 2506.4f);
-            playerVehiclesArray[0].transform.localRotation = Quaternion.Euler(356.11f, -109.93f, 375.17f);
+            playerVehiclesArray[GameManager.Instance.truckColor].transform.localPosition = new Vector3(657.43f, 917.6f, 2506.4f);
+            playerVehiclesArray[GameManager.Instance.truckColor].transform.localRotation = Quaternion.Euler(356.11f, -109.93f, 375.17f);
         }
     }
     /// <summary>
@@ -1416,8 +1417,8 @@ public class GameLogicScript : MonoBehaviour
             // After 10 tutorial steps, the level is won 5 s later.
             if (tutorialCounter == 10)
             {
-                yield return new WaitForSeconds(5f);
                 destinationmethodstart = false;
+                yield return new WaitForSeconds(5f);
                 youWin = true;
             }
             if (tutorialCounter < 10)
@@ -1484,7 +1485,7 @@ public class GameLogicScript : MonoBehaviour
                     BoxesCheckMethod();
                     arrow.GetComponent<ArrowLook_Level>().enabled = false;                   // arrow off...........
                     arrow.SetActive(false);
-                    playerVehiclesArray[0].SetActive(false);
+                    playerVehiclesArray[GameManager.Instance.truckColor].SetActive(false);
                     mainCamera.SetActive(false);
                     animationCamera.SetActive(true);
                     DummyVans[0].SetActive(true);
@@ -1506,8 +1507,9 @@ public class GameLogicScript : MonoBehaviour
                         Debug.Log("level2 finishing*************************");
                         destinationmethodstart = false;
                         countLevels = 0;
-                        // deliveredCount is 1 while the coin loop runs and 2 once it is done. This
-                        // level pays 2 per tick: 50 × 2 = 100 coins.
+                        // deliveredCount is 1 while the coin loop runs, 2 once it is done and 3
+                        // once one copy goes on to the win. This level pays 2 per tick: 50 × 2 =
+                        // 100 coins.
                         if (deliveredCount == 0)
                         {
                             int i;
@@ -1528,6 +1530,7 @@ public class GameLogicScript : MonoBehaviour
                         }
                         if (deliveredCount == 2)
                         {
+                            deliveredCount = 3;
                             yield return new WaitForSeconds(1f);
                             // Coins are written to PlayerPrefs only once a level is won. Coins
                             // counted in a lost run are not saved.
@@ -1584,7 +1587,7 @@ public class GameLogicScript : MonoBehaviour
                     if (l3 == 0)
                     {
                         l3 = 1;
-                        playerVehiclesArray[0].SetActive(false);
+                        playerVehiclesArray[GameManager.Instance.truckColor].SetActive(false);
                         mainCamera.SetActive(false);
                         animationCamera.SetActive(true);
                         DummyVans[0].SetActive(true);
@@ -1628,7 +1631,7 @@ public class GameLogicScript : MonoBehaviour
                         DummyBoxes[4].SetActive(false);
                         DummyVans[0].SetActive(false);
                         mainCamera.SetActive(true);
-                        playerVehiclesArray[0].SetActive(true);
+                        playerVehiclesArray[GameManager.Instance.truckColor].SetActive(true);
                         Boxes[1].SetActive(false);
                         Boxes[4].SetActive(false);
                         // The handed-over pair is flagged as dropped. This keeps later stops from
@@ -1675,7 +1678,7 @@ public class GameLogicScript : MonoBehaviour
                         bool box2 = collisionDetection.droppedBox[2];
                         bool box5 = collisionDetection.droppedBox[5];
                         BoxesCheckMethod();
-                        playerVehiclesArray[0].SetActive(false);
+                        playerVehiclesArray[GameManager.Instance.truckColor].SetActive(false);
                         mainCamera.SetActive(false);
                         animationCamera.SetActive(true);
                         DummyVans[0].SetActive(true);
@@ -1718,6 +1721,7 @@ public class GameLogicScript : MonoBehaviour
                         }
                         if (dc1 == 2)
                         {
+                            dc1 = 3;
                             // A 3 s pause lets the coin count finish on screen before the win
                             // sequence starts.
                             yield return new WaitForSeconds(3f);
@@ -1840,7 +1844,7 @@ public class GameLogicScript : MonoBehaviour
 
                     if (l4 == 1)
                     {
-                        playerVehiclesArray[0].SetActive(false);
+                        playerVehiclesArray[GameManager.Instance.truckColor].SetActive(false);
                         mainCamera.SetActive(false);
                         animationCamera.SetActive(true);
                         DummyVans[0].SetActive(true);
@@ -1884,7 +1888,7 @@ public class GameLogicScript : MonoBehaviour
                             animationCamera.SetActive(false);
                             DummyVans[0].SetActive(false);
                             mainCamera.SetActive(true);
-                            playerVehiclesArray[0].SetActive(true);
+                            playerVehiclesArray[GameManager.Instance.truckColor].SetActive(true);
                             Boxes[0].SetActive(false);
                             Boxes[3].SetActive(false);
                             collisionDetection.droppedBox[0] = true;
@@ -1893,11 +1897,11 @@ public class GameLogicScript : MonoBehaviour
                             animate = true;
                             p1.SetActive(false);
                             p2.SetActive(true);
+                            taphere.SetActive(false);
+                            taphere = null;
+                            delivered = false;
+                            l4 = 2;
                         }
-                        taphere.SetActive(false);
-                        taphere = null;
-                        delivered = false;
-                        l4 = 2;
                     }
                 }
             }
@@ -1939,7 +1943,7 @@ public class GameLogicScript : MonoBehaviour
 
                     if (l4 == 2)
                     {
-                        playerVehiclesArray[0].SetActive(false);
+                        playerVehiclesArray[GameManager.Instance.truckColor].SetActive(false);
                         mainCamera.SetActive(false);
                         animationCamera.SetActive(true);
                         DummyVans[0].SetActive(true);
@@ -1984,7 +1988,7 @@ public class GameLogicScript : MonoBehaviour
                             animationCamera.SetActive(false);
                             DummyVans[0].SetActive(false);
                             mainCamera.SetActive(true);
-                            playerVehiclesArray[0].SetActive(true);
+                            playerVehiclesArray[GameManager.Instance.truckColor].SetActive(true);
                             Boxes[1].SetActive(false);
                             Boxes[4].SetActive(false);
                             collisionDetection.droppedBox[1] = true;
@@ -1994,11 +1998,11 @@ public class GameLogicScript : MonoBehaviour
                             animate = true;
                             p2.SetActive(false);
                             p1.SetActive(true);
+                            taphere.SetActive(false);
+                            taphere = null;
+                            delivered = false;
+                            l4 = 3;
                         }
-                        taphere.SetActive(false);
-                        taphere = null;
-                        delivered = false;
-                        l4 = 3;
                     }
                 }
             }
@@ -2033,7 +2037,7 @@ public class GameLogicScript : MonoBehaviour
 
                     if (l4 == 3)
                     {
-                        playerVehiclesArray[0].SetActive(false);
+                        playerVehiclesArray[GameManager.Instance.truckColor].SetActive(false);
                         mainCamera.SetActive(false);
                         animationCamera.SetActive(true);
                         DummyVans[0].SetActive(true);
@@ -2080,7 +2084,7 @@ public class GameLogicScript : MonoBehaviour
                         {
                             speedZero = false;
                             PlayerPrefs.SetInt("stringToStoreCoins", coinsval);
-                            playerVehiclesArray[0].SetActive(false);
+                            playerVehiclesArray[GameManager.Instance.truckColor].SetActive(false);
                             youWin = true;
                             countLevels = 0;
                         }
@@ -2390,7 +2394,7 @@ public class GameLogicScript : MonoBehaviour
                     dc3 = 9;
 
                     PlayerPrefs.SetInt("stringToStoreCoins", coinsval);
-                    playerVehiclesArray[0].SetActive(false);
+                    playerVehiclesArray[GameManager.Instance.truckColor].SetActive(false);
                     youWin = true;
                     countLevels = 0;
                 }
@@ -2746,9 +2750,9 @@ public class GameLogicScript : MonoBehaviour
                     destinationmethodstart = false;
                     if (dc4 == 12)
                     {
-
+                        dc4 = 13;
                         PlayerPrefs.SetInt("stringToStoreCoins", coinsval);
-                        playerVehiclesArray[0].SetActive(false);
+                        playerVehiclesArray[GameManager.Instance.truckColor].SetActive(false);
                         youWin = true;
                     }
                 }

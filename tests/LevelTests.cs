@@ -8,10 +8,11 @@ using Xunit;
 public class LevelTests : Play
 {
 	[Theory]
-	[InlineData(1, 0, 1000f, 2f, 5f)]
-	[InlineData(3, 1, 180f, 5f, 15f)]
-	[InlineData(6, 3, 240f, 5f, 15f)]
-	public void LevelStart(int level, int truck, float seconds, float height, float distance)
+	[InlineData(1, 0, 1000f, 2f, 5f, -200f)]
+	[InlineData(3, 1, 180f, 5f, 15f, 950f)]
+	[InlineData(6, 3, 240f, 5f, 15f, 917.6f)]
+	[InlineData(7, 2, 520f, 5f, 15f, -200f)]
+	public void LevelStart(int level, int truck, float seconds, float height, float distance, float spawnHeight)
 	{
 		PlayerPrefs.SetInt("stringToStoreCoins", 340);
 		Start(level, 2, truck);
@@ -22,6 +23,8 @@ public class LevelTests : Play
 		RCCCarCamera camera = Logic.mainCamera.GetComponent<RCCCarCamera>();
 		Assert.Same(Logic.playerVehiclesArray[truck].transform, camera.playerCar);
 		Assert.Equal((height, distance), (camera.height, camera.distance));
+		// Levels 3-6 move the chosen truck to their spawn point; the others leave it where the scene has it.
+		Assert.Equal(spawnHeight, Logic.playerVehiclesArray[truck].transform.localPosition.y, 1);
 		Assert.Equal(-900, GameObject.Find("DialogBox").transform.localPosition.x);
 		Assert.Equal(-900, GameObject.Find("HelpScreen").transform.localPosition.x);
 	}
@@ -92,6 +95,8 @@ public class LevelTests : Play
 		Do("wait 4.5");
 		Assert.False(Manager.winG);
 		Assert.Contains("dialog WinText", Do("wait 1"));
+		// The win is raised once: the level bar stays hidden behind the win dialog.
+		Assert.False(Logic.levelCompleteBarObj.activeSelf);
 	}
 
 	[Fact]
@@ -115,6 +120,7 @@ public class LevelTests : Play
 		Assert.True(Manager.winG);
 		// Level 3 is current now, but the unlocked levels rise by one a win.
 		Assert.Equal(2, PlayerPrefs.GetInt("trackcounter"));
+		Assert.False(Logic.levelCompleteBarObj.activeSelf);
 	}
 
 	[Fact]
@@ -138,6 +144,17 @@ public class LevelTests : Play
 		Assert.Equal(200, PlayerPrefs.GetInt("stringToStoreCoins"));
 		// The first pair's flags, forced after its handover, end nothing.
 		Assert.Equal(0, Logic.gameovercounter);
+		Assert.False(Logic.levelCompleteBarObj.activeSelf);
+	}
+
+	[Fact]
+	public void AHandoverHidesTheChosenTruckAndBringsBackOnlyIt()
+	{
+		Start(3, 2, 1);
+		Do("enter Port1", "wait 1");
+		Assert.DoesNotContain(Logic.playerVehiclesArray, truck => truck.activeSelf);
+		Do("tap Parcel1", "wait 10");
+		Assert.Equal(new[] { false, true, false, false }, Logic.playerVehiclesArray.Select(truck => truck.activeSelf));
 	}
 
 	[Fact]
@@ -153,6 +170,7 @@ public class LevelTests : Play
 		Hand("Port6", "Parcel2");
 		Assert.True(Manager.winG);
 		Assert.Equal(300, PlayerPrefs.GetInt("stringToStoreCoins"));
+		Assert.Equal(0, Count("NullReferenceException"));
 	}
 
 	[Fact]
@@ -187,6 +205,7 @@ public class LevelTests : Play
 		Assert.True(Logic.Boxes.All(box => box.activeSelf));
 		Do("enter Port14", "wait 8", "enter Port15", "wait 8", "enter Port16", "wait 8");
 		Assert.True(Manager.winG);
+		Assert.False(Logic.levelCompleteBarObj.activeSelf);
 		Assert.Equal(400, PlayerPrefs.GetInt("stringToStoreCoins"));
 		Assert.False(Shows("NextButton"));
 		Assert.Equal(6, PlayerPrefs.GetInt("trackcounter"));
@@ -248,7 +267,8 @@ public class LevelTests : Play
 		Start(2, 2, 3);
 		Assert.Contains("dialog -", Do("enter hurdle2", "enter hurdle2"));
 		Assert.Contains("dialog GameOverText", Do("enter hurdle1"));
-		Do("enter hurdle2", "enter hurdle2", "enter Tree1");
+		// The chosen truck is off the road behind the dialog, so no later hit ends the run again.
+		Assert.StartsWith("? no truck is driving", Game.Do("enter hurdle2"));
 		Assert.Equal(1, Count("gameover sound playing"));
 	}
 
@@ -261,6 +281,8 @@ public class LevelTests : Play
 		Do("wait 3.5");
 		Assert.True(Shows("AllBoxDroppedText"));
 		Assert.Contains("dialog GameOverText", Do("wait 3"));
+		Do("wait 1");
+		Assert.False(Shows("AllBoxDroppedText"));
 	}
 
 	[Fact]

@@ -78,7 +78,7 @@ public class MenuTests : Play
 		Transform arrow = Logic.arrow.transform, marker = GameObject.Find("DirectionalArrowPoint").transform;
 		Vector3 toMarker = marker.position - arrow.position;
 		Assert.InRange(Vector3.Dot(arrow.forward, toMarker * (1 / toMarker.magnitude)), 0.999f, 1.001f);
-		Vector3 toCamera = Camera.current.transform.position - marker.position;
+		Vector3 toCamera = Camera.main.transform.position - marker.position;
 		toCamera.y = 0;
 		Assert.InRange(Vector3.Dot(marker.forward, toCamera * (1 / toCamera.magnitude)), 0.999f, 1.001f);
 		Assert.True(GameObject.Find("FL").transform.forward.z < 0);

@@ -44,14 +44,16 @@ namespace UnityEngine
 	/// </summary>
 	public class Camera : Behaviour
 	{
-		/// <summary>The first active, enabled camera, or null.</summary>
-		public static Camera current
+		/// <summary>The enabled cameras of active objects.</summary>
+		public static Camera[] allCameras
 		{
-			get
-			{
-				GameObject found = Engine.objects.Find(o => o.activeInHierarchy && o.GetComponent<Camera>() is Camera c && c.enabled);
-				return found == null ? null : found.GetComponent<Camera>();
-			}
+			get { return Engine.objects.FindAll(o => o.activeInHierarchy && o.GetComponent<Camera>() is Camera c && c.enabled).ConvertAll(o => o.GetComponent<Camera>()).ToArray(); }
+		}
+
+		/// <summary>The first of allCameras tagged "MainCamera", or null.</summary>
+		public static Camera main
+		{
+			get { return Array.Find(allCameras, c => c.CompareTag("MainCamera")); }
 		}
 
 		public Ray ScreenPointToRay(Vector3 position)
