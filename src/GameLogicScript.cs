@@ -54,7 +54,7 @@ public class GameLogicScript : MonoBehaviour
     /// that is already done.
     /// </summary>
     private int countValue;
-    private int countLevels;                                                        // Current level markers.
+    private int portsReached;                                                       // Ports reached in this level.
     private int numberOfLevels;                                                     // Total number of levels.
 
     public GameObject mainCamera;                                                   // Main player camera. 
@@ -233,7 +233,7 @@ public class GameLogicScript : MonoBehaviour
         levelCompleteBarObj.SetActive(false);
         youWin = false;
 
-        countLevels = 0;
+        portsReached = 0;
         numberOfLevels = 0;
         checkDryPort = false;
 
@@ -589,12 +589,12 @@ public class GameLogicScript : MonoBehaviour
         /* Animation cam initial positions, in relation with levels */
         if (GameManager.Instance.currentLevel == 1)
         {
-            if (countLevels == 1)
+            if (portsReached == 1)
             {
                 GameObjectPostion_Rotation_Method(AnimationBus, -138.96f, 715.92f, 2293.0f, 4f, 240.0f, 10.76f);
                 GameObjectPostion_Rotation_Method(animationCamera, 591.1f, -1096.0f, 1724f, 25f, 67.6f, 1.7f);
             }
-            else if (countLevels == 2)
+            else if (portsReached == 2)
             {
                 GameObjectPostion_Rotation_Method(AnimationBus, -21.95f, 763.21f, 2516.56f, 349.29f, 329.12f, 4.31f);
                 GameObjectPostion_Rotation_Method(animationCamera, 816.34f, -1096.61f, 1861.32f, 19f, 3208f, -4.52f);
@@ -603,12 +603,12 @@ public class GameLogicScript : MonoBehaviour
 
         if (GameManager.Instance.currentLevel == 3)
         {
-            if (countLevels == 1)
+            if (portsReached == 1)
             {
                 GameObjectPostion_Rotation_Method(AnimationBus, -139.12f, 715.92f, 2293.0f, 4f, 240.0f, 10.76f);
                 GameObjectPostion_Rotation_Method(animationCamera, 591.1f, -1096.0f, 1724f, 25f, 67.6f, 1.7f);
             }
-            else if (countLevels == 2)
+            else if (portsReached == 2)
             {
                 GameObjectPostion_Rotation_Method(AnimationBus, 194.50f, 730.0f, 2226.78f, 349.23f, 329.97f, 4.15f);
                 GameObjectPostion_Rotation_Method(animationCamera, 859.7f, -1066.6f, 1497.6f, 24f, 328f, 355.48f);
@@ -617,12 +617,12 @@ public class GameLogicScript : MonoBehaviour
 
         if (GameManager.Instance.currentLevel == 4)
         {
-            if (countLevels == 1)
+            if (portsReached == 1)
             {
                 GameObjectPostion_Rotation_Method(AnimationBus, -317.85f, 793.57f, 2741.0f, 361.0f, 254.0f, 11.46f);
                 GameObjectPostion_Rotation_Method(animationCamera, 677.8f, -1112.0f, 2208f, 25f, 250f, 0);
             }
-            else if (countLevels == 2)
+            else if (portsReached == 2)
             {
                 GameObjectPostion_Rotation_Method(AnimationBus, -21.95f, 763.21f, 2516.56f, 349.29f, 329.12f, 4.31f);
                 GameObjectPostion_Rotation_Method(animationCamera, 816.34f, -1096.61f, 1861.32f, 19f, 3208f, -4.52f);
@@ -631,12 +631,12 @@ public class GameLogicScript : MonoBehaviour
 
         if (GameManager.Instance.currentLevel == 5)
         {
-            if (countLevels == 1)
+            if (portsReached == 1)
             {
                 GameObjectPostion_Rotation_Method(AnimationBus, -135.8f, 716.52f, 2296.52f, 4f, 240.0f, 10.76f);
                 GameObjectPostion_Rotation_Method(animationCamera, 610.9f, -1097.2f, 1728.14f, 25f, 259.3f, 0);
             }
-            else if (countLevels == 2)
+            else if (portsReached == 2)
             {
                 GameObjectPostion_Rotation_Method(AnimationBus, -21.95f, 763.21f, 2516.56f, 349.29f, 329.12f, 4.31f);
                 GameObjectPostion_Rotation_Method(animationCamera, 816.34f, -1096.61f, 1861.32f, 19f, 3208f, -4.52f);
@@ -645,12 +645,12 @@ public class GameLogicScript : MonoBehaviour
 
         if (GameManager.Instance.currentLevel == 6)
         {
-            if (countLevels == 1)
+            if (portsReached == 1)
             {
                 GameObjectPostion_Rotation_Method(AnimationBus, 97.42f, 756.35f, 2488.44f, 5.66f, 238.74f, 9.68f);
                 GameObjectPostion_Rotation_Method(animationCamera, 909.8f, -1096.8f, 1781.8f, 25f, 302f, 0);
             }
-            else if (countLevels == 2)
+            else if (portsReached == 2)
             {
                 GameObjectPostion_Rotation_Method(AnimationBus, 195.33f, 729.7f, 2222.18f, -9.20f, 329.44f, 7.75f);
                 GameObjectPostion_Rotation_Method(animationCamera, 859.7f, -1066.6f, 1497.6f, 24f, 328f, 355.48f);
@@ -659,12 +659,12 @@ public class GameLogicScript : MonoBehaviour
 
         if (GameManager.Instance.currentLevel == 7)
         {
-            if (countLevels == 1)
+            if (portsReached == 1)
             {
                 GameObjectPostion_Rotation_Method(AnimationBus, -138.96f, 715.92f, 2293.0f, 4f, 240.0f, 10.76f);
                 GameObjectPostion_Rotation_Method(animationCamera, 591.1f, -1096.0f, 1724f, 25f, 67.6f, 1.7f);
             }
-            else if (countLevels == 2)
+            else if (portsReached == 2)
             {
                 GameObjectPostion_Rotation_Method(AnimationBus, 93.99f, 684.16f, 2007.84f, 5.81f, 241.9f, 9.4f);
                 GameObjectPostion_Rotation_Method(animationCamera, 667.2f, -1069.0f, 1363.5f, 25f, 242.2f, 355.48f);
@@ -673,12 +673,12 @@ public class GameLogicScript : MonoBehaviour
 
         if (GameManager.Instance.currentLevel == 8)
         {
-            if (countLevels == 1)
+            if (portsReached == 1)
             {
                 GameObjectPostion_Rotation_Method(AnimationBus, -138.96f, 715.92f, 2293.0f, 4f, 240.0f, 10.76f);
                 GameObjectPostion_Rotation_Method(animationCamera, 591.1f, -1096.0f, 1724f, 25f, 67.6f, 1.7f);
             }
-            else if (countLevels == 2)
+            else if (portsReached == 2)
             {
                 GameObjectPostion_Rotation_Method(AnimationBus, -21.95f, 763.21f, 2516.56f, 349.29f, 329.12f, 4.31f);
                 GameObjectPostion_Rotation_Method(animationCamera, 816.34f, -1096.61f, 1861.32f, 19f, 3208f, -4.52f);
@@ -687,12 +687,12 @@ public class GameLogicScript : MonoBehaviour
 
         if (GameManager.Instance.currentLevel == 9)
         {
-            if (countLevels == 1)
+            if (portsReached == 1)
             {
                 GameObjectPostion_Rotation_Method(AnimationBus, -321.61f, 794.74f, 2747.03f, -2.4f, 280.996f, 10.94f);
                 GameObjectPostion_Rotation_Method(animationCamera, 674.0f, -1110.82f, 2210.47f, 25f, 331.6f, 1.7f);
             }
-            else if (countLevels == 2)
+            else if (portsReached == 2)
             {
                 GameObjectPostion_Rotation_Method(AnimationBus, 93.99f, 684.16f, 2007.84f, 5.81f, 241.9f, 9.4f);
                 GameObjectPostion_Rotation_Method(animationCamera, 668, -1069.0f, 1365.0f, 25f, 236.0f, 355.5f);
@@ -701,13 +701,13 @@ public class GameLogicScript : MonoBehaviour
 
         if (GameManager.Instance.currentLevel == 10)
         {
-            if (countLevels == 1)
+            if (portsReached == 1)
             {
 
                 GameObjectPostion_Rotation_Method(AnimationBus, -306.0f, 795.07f, 2748.47f, -9.68f, 328.23f, 5.60f);
                 GameObjectPostion_Rotation_Method(animationCamera, 683.10f, -1112.71f, 2203.28f, 25.0f, 16.2f, 1.7f);
             }
-            else if (countLevels == 2)
+            else if (portsReached == 2)
             {
                 GameObjectPostion_Rotation_Method(AnimationBus, 93.99f, 684.16f, 2007.84f, 5.81f, 241.9f, 9.4f);
                 GameObjectPostion_Rotation_Method(animationCamera, 668f, -1069f, 1365f, 25f, 236.0f, 355.5f);
@@ -1311,12 +1311,12 @@ public class GameLogicScript : MonoBehaviour
     {
         if (GameManager.Instance.currentLevel == 3)
         {
-            if (countLevels == 0)
+            if (portsReached == 0)
             {
                 p1.transform.localPosition = new Vector3(1942.5f, 432.63f, 2404.3f);
                 p1.transform.localRotation = Quaternion.Euler(-1.18f, -135.7f, 0.9151f);
             }
-            if (countLevels == 1)
+            if (portsReached == 1)
             {
                 p2.transform.localPosition = new Vector3(1985.2f, 417.16f, 2525.6f);
                 p2.transform.localRotation = Quaternion.Euler(1.1137f, 40.232f, -0.995f);
@@ -1325,7 +1325,7 @@ public class GameLogicScript : MonoBehaviour
                 boxrec.transform.localPosition = new Vector3(1942.5f, 436.63f, 2404.3f);
                 boxrec.transform.localRotation = Quaternion.Euler(-1.18f, -135.7f, 0.9151f);
             }
-            else if (countLevels == 2)
+            else if (portsReached == 2)
             {
                 DummyVans[0].transform.localPosition = new Vector3(1982.0f, 418.99f, 2525.9f);
                 DummyVans[0].transform.localRotation = Quaternion.Euler(0.7322f, 135.85f, 1.8509f);
@@ -1335,12 +1335,12 @@ public class GameLogicScript : MonoBehaviour
         }
         if (GameManager.Instance.currentLevel == 4)
         {
-            if (countLevels == 1)
+            if (portsReached == 1)
             {
                 p1.transform.localPosition = new Vector3(2242.5f, 399.4f, 2518.2f);
                 p1.transform.localRotation = Quaternion.Euler(1.2489f, 126.86f, 0.8196f);
             }
-            if (countLevels == 2)
+            if (portsReached == 2)
             {
                 p2.transform.localPosition = new Vector3(2171.0f, 404.75f, 2458.1f);
                 p2.transform.localRotation = Quaternion.Euler(-1.842f, 87.664f, 3.5731f);
@@ -1349,7 +1349,7 @@ public class GameLogicScript : MonoBehaviour
                 boxrec.transform.localPosition = new Vector3(2242.5f, 403.34f, 2518.2f);
                 boxrec.transform.localRotation = Quaternion.Euler(1.2489f, 126.86f, 0.8196f);
             }
-            else if (countLevels == 3)
+            else if (portsReached == 3)
             {
                 p1.transform.localPosition = new Vector3(2320.5f, 425.78f, 2417.6f);
                 p1.transform.localRotation = Quaternion.Euler(-1.842f, 142.76f, 3.5731f);
@@ -1358,7 +1358,7 @@ public class GameLogicScript : MonoBehaviour
                 boxrec.transform.localPosition = new Vector3(2171.0f, 408.75f, 2458.1f);
                 boxrec.transform.localRotation = Quaternion.Euler(-1.842f, 87.664f, 3.5731f);
             }
-            else if (countLevels == 4)
+            else if (portsReached == 4)
             {
                 DummyVans[0].transform.localPosition = new Vector3(2321.1f, 427.43f, 2420.5f);
                 DummyVans[0].transform.localRotation = Quaternion.Euler(358.74f, 249.86f, 358.44f);
@@ -1369,12 +1369,12 @@ public class GameLogicScript : MonoBehaviour
         }
         if (GameManager.Instance.currentLevel == 5)
         {
-            if (countLevels == 0)
+            if (portsReached == 0)
             {
                 p1.transform.localPosition = new Vector3(2191.3f, 416.06f, 2373.1f);
                 p1.transform.localRotation = Quaternion.Euler(-3.027f, 79.725f, -6.731f);
             }
-            if(countLevels == 2)
+            if(portsReached == 2)
             {
                 p1.transform.localPosition = new Vector3(2188.1f, 415.39f, 2365.7f);
                 p1.transform.localRotation = Quaternion.Euler(-3.085f, 20.777f, -2.203f);
@@ -1404,8 +1404,8 @@ public class GameLogicScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Per-level stage machine. countLevels counts ports reached, and each value selects the next
-    /// stop's objects and handover.
+    /// Per-level stage machine. Each value of portsReached selects the next stop's objects and
+    /// handover.
     /// </summary>
     IEnumerator reachDestinationMethod()
     {
@@ -1453,15 +1453,15 @@ public class GameLogicScript : MonoBehaviour
             if (PortDetection.PortDetected == true)
             {
                 Debug.Log("**********************im in port****************");
-                countLevels += 1;
+                portsReached += 1;
                 PortDetection.PortDetected = false;
             }
-            if (countLevels == 0)
+            if (portsReached == 0)
             {
                 allLevelsArrayObj[0].SetActive(true);                               // Level 1 object active
                 DryPorts[0].SetActive(true);                                        // 1st port is active for the first level.
             }
-            else if (countLevels == 1)
+            else if (portsReached == 1)
             {
                 animate = false;
                 speedZero = true;
@@ -1506,7 +1506,7 @@ public class GameLogicScript : MonoBehaviour
                     {
                         Debug.Log("level2 finishing*************************");
                         destinationmethodstart = false;
-                        countLevels = 0;
+                        portsReached = 0;
                         // deliveredCount is 1 while the coin loop runs, 2 once it is done and 3
                         // once one copy goes on to the win. This level pays 2 per tick: 50 × 2 =
                         // 100 coins.
@@ -1549,15 +1549,15 @@ public class GameLogicScript : MonoBehaviour
             if (PortDetection.PortDetected == true)
             {
                 Debug.Log("pooooooooooooooooooooooooooooooooooooooooortttttttttttttttttt");
-                countLevels += 1;
+                portsReached += 1;
                 PortDetection.PortDetected = false;
             }
-            if (countLevels == 0)
+            if (portsReached == 0)
             {
                 allLevelsArrayObj[1].SetActive(true);                               // Level 1 object active
                 DryPorts[1].SetActive(true);                                        // 1st port is active for the first level.
             }
-            else if (countLevels == 1)
+            else if (portsReached == 1)
             {
                 if (l3 == 0)
                 {
@@ -1657,7 +1657,7 @@ public class GameLogicScript : MonoBehaviour
                     }
                 }
             }
-            else if (countLevels == 2)
+            else if (portsReached == 2)
             {
                 if (l3 == 4)
                 {
@@ -1728,7 +1728,7 @@ public class GameLogicScript : MonoBehaviour
                             PlayerPrefs.SetInt("stringToStoreCoins", coinsval);
                             GameObject.Find("DirectionalArrowPoint").GetComponent<bl_MiniMapItem>().DestroyItem(true);
                             youWin = true;
-                            countLevels = 0;
+                            portsReached = 0;
                         }
                         Debug.Log("********level3b ended***********");
                     }
@@ -1743,7 +1743,7 @@ public class GameLogicScript : MonoBehaviour
 
             if (PortDetection.PortDetected == true)
             {
-                countLevels += 1;
+                portsReached += 1;
                 PortDetection.PortDetected = false;
                 Debug.Log("******************level4port***************");
             }
@@ -1751,7 +1751,7 @@ public class GameLogicScript : MonoBehaviour
             // reaches it.
             if (l4 == 0)
             {
-                if (countLevels == 0)
+                if (portsReached == 0)
                 {
                     foreach (GameObject box in Boxes)
                     {
@@ -1760,7 +1760,7 @@ public class GameLogicScript : MonoBehaviour
                     allLevelsArrayObj[3].SetActive(true);
                     DryPorts[3].SetActive(true);
                 }
-                else if (countLevels == 1)
+                else if (portsReached == 1)
                 {
                     speedZero = true;
                     if (map1 == 0)
@@ -1807,7 +1807,7 @@ public class GameLogicScript : MonoBehaviour
                     Debug.Log("********Reached at 4a***********");
                 }
             }
-            else if (countLevels == 2)
+            else if (portsReached == 2)
             {
                 if (l4 == 1)
                 {
@@ -1905,7 +1905,7 @@ public class GameLogicScript : MonoBehaviour
                     }
                 }
             }
-            else if (countLevels == 3)
+            else if (portsReached == 3)
             {
                 if (l4 == 2)
                 {
@@ -2006,7 +2006,7 @@ public class GameLogicScript : MonoBehaviour
                     }
                 }
             }
-            else if (countLevels == 4)
+            else if (portsReached == 4)
             {
                 if (l4 == 3)
                 {
@@ -2086,7 +2086,7 @@ public class GameLogicScript : MonoBehaviour
                             PlayerPrefs.SetInt("stringToStoreCoins", coinsval);
                             playerVehiclesArray[GameManager.Instance.truckColor].SetActive(false);
                             youWin = true;
-                            countLevels = 0;
+                            portsReached = 0;
                         }
                         
                         Debug.Log("********level4d ended***********");
@@ -2105,12 +2105,12 @@ public class GameLogicScript : MonoBehaviour
 
             if (PortDetection.PortDetected == true)
             {
-                countLevels += 1;
+                portsReached += 1;
                 PortDetection.PortDetected = false;
             }
             // Level 5 is a pickup-and-carry run. A damaged-truck scene transfers boxes at the
             // first and third ports, and cargo is checked at the second and fourth.
-            if (countLevels == 0)
+            if (portsReached == 0)
             {
                 if (l5 == 0)
                 {                       // done only once in beginning of game
@@ -2123,7 +2123,7 @@ public class GameLogicScript : MonoBehaviour
                 allLevelsArrayObj[7].SetActive(true);
                 DryPorts[7].SetActive(true);
             }
-            else if (countLevels == 1)
+            else if (portsReached == 1)
             {
                 if (l5 == 0)
                 {
@@ -2189,7 +2189,7 @@ public class GameLogicScript : MonoBehaviour
                 Debug.Log("********Reached at 5a***********");
             }
 
-            else if (countLevels == 2)
+            else if (portsReached == 2)
             {
                 Debug.Log("*************l5***************" + l5);
                 if (l5 == 1)
@@ -2260,7 +2260,7 @@ public class GameLogicScript : MonoBehaviour
 
                 Debug.Log("********Reached at 5b***********");
             }
-            else if (countLevels == 3)
+            else if (portsReached == 3)
             {
                 if (l5 == 2)
                 {
@@ -2329,7 +2329,7 @@ public class GameLogicScript : MonoBehaviour
 
                 Debug.Log("********Reached at 5c***********");
             }
-            else if (countLevels == 4)
+            else if (portsReached == 4)
             {
                 speedZero = true;
 
@@ -2396,7 +2396,7 @@ public class GameLogicScript : MonoBehaviour
                     PlayerPrefs.SetInt("stringToStoreCoins", coinsval);
                     playerVehiclesArray[GameManager.Instance.truckColor].SetActive(false);
                     youWin = true;
-                    countLevels = 0;
+                    portsReached = 0;
                 }
             }
 
@@ -2415,14 +2415,14 @@ public class GameLogicScript : MonoBehaviour
 
             if (PortDetection.PortDetected == true)
             {
-                countLevels += 1;
+                portsReached += 1;
                 PortDetection.PortDetected = false;
             }
             // Level 6 gives one box pair per pickup port (stops 1–3) and takes them back in the
             // same order at stops 4–6.
             if (l6 == 0)
             {
-                if (countLevels == 0)
+                if (portsReached == 0)
                 {
                     allLevelsArrayObj[11].SetActive(true);
                     DryPorts[11].SetActive(true);
@@ -2433,7 +2433,7 @@ public class GameLogicScript : MonoBehaviour
                     l6 = 1;
                 }
             }
-            else if (countLevels == 1)
+            else if (portsReached == 1)
             {
                 if (l6 == 1)
                 {
@@ -2479,7 +2479,7 @@ public class GameLogicScript : MonoBehaviour
                 }
 
             }
-            else if (countLevels == 2)
+            else if (portsReached == 2)
             {
                 if (l6 == 2)
                 {
@@ -2524,7 +2524,7 @@ public class GameLogicScript : MonoBehaviour
                 }
 
             }
-            else if (countLevels == 3) {
+            else if (portsReached == 3) {
                 if (l6 == 3)
                 {
                     speedZero = true;
@@ -2568,7 +2568,7 @@ public class GameLogicScript : MonoBehaviour
                 }
                 Debug.Log("********Reached at 6c***********");
             }
-            else if (countLevels == 4)
+            else if (portsReached == 4)
             {
                 if (l6 == 4)
                 {
@@ -2637,7 +2637,7 @@ public class GameLogicScript : MonoBehaviour
 
 
             }
-            else if (countLevels == 5)
+            else if (portsReached == 5)
             {
                 if (l6 == 5)
                 {
@@ -2700,7 +2700,7 @@ public class GameLogicScript : MonoBehaviour
                     }
                 }
             }
-            else if (countLevels == 6)
+            else if (portsReached == 6)
             {
                 if (l6 == 6)
                 {
@@ -2756,9 +2756,9 @@ public class GameLogicScript : MonoBehaviour
                         youWin = true;
                     }
                 }
-                // countLevels is reset at the end of every pass through this stop, so a late
+                // portsReached is reset at the end of every pass through this stop, so a late
                 // PortDetected would start the stage sequence over.
-                countLevels = 0;
+                portsReached = 0;
             }
             
         }
