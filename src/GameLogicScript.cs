@@ -10,8 +10,8 @@ using UnityEngine.EventSystems;
 /// <summary>
 /// Drives one delivery run. Update polls shared flags on GameManager, collisionDetection and
 /// PortDetection, and restarts reachDestinationMethod every frame until a stage clears
-/// destinationmethodstart. Because of that, the int stage markers (l3..l6, dc1..dc4, ds1..ds3,
-/// map1..map3) gate every one-time step.
+/// destinationmethodstart. Because of that, the int stage markers (level3Stage..level6Stage,
+/// dc1..dc4, ds1..ds3, map1..map3) gate every one-time step.
 /// </summary>
 public class GameLogicScript : MonoBehaviour
 {
@@ -99,10 +99,10 @@ public class GameLogicScript : MonoBehaviour
     /// Level 3 handover stage: 0 before the first stop, 1 during the handover animation, 2 while
     /// coins count, 3 and 4 once control returns, 5 at the second stop.
     /// </summary>
-    private int l3;
-    private int l4;                                                                 // Level marker objects.
-    private int l5;                                                                 // Level marker objects.
-    private int l6;                                                                 // Level marker objects.
+    private int level3Stage;
+    private int level4Stage;                                                        // Level 4 stage.
+    private int level5Stage;                                                        // Level 5 stage.
+    private int level6Stage;                                                        // Level 6 stage.
     public GameObject damagedtruck;                                                 // Damaged truck object
     public GameObject boxpicktxt;
     public GameObject boxdeliverdtxt;
@@ -195,10 +195,10 @@ public class GameLogicScript : MonoBehaviour
         map2 = 0;
         map3 = 0;
         deliveredCount = 0;
-        l3 = 0;
-        l4 = 0;
-        l5 = 0;
-        l6 = 0;
+        level3Stage = 0;
+        level4Stage = 0;
+        level5Stage = 0;
+        level6Stage = 0;
         checkwin = true;
         tutorialCounter = 0;
         destinationmethodstart = true;
@@ -1559,7 +1559,7 @@ public class GameLogicScript : MonoBehaviour
             }
             else if (portsReached == 1)
             {
-                if (l3 == 0)
+                if (level3Stage == 0)
                 {
                     animate = false;
                     speedZero = true;
@@ -1584,9 +1584,9 @@ public class GameLogicScript : MonoBehaviour
                     bool box1 = collisionDetection.droppedBox[1];
                     bool box4 = collisionDetection.droppedBox[4];
                     BoxesCheckMethod();
-                    if (l3 == 0)
+                    if (level3Stage == 0)
                     {
-                        l3 = 1;
+                        level3Stage = 1;
                         playerVehiclesArray[GameManager.Instance.truckColor].SetActive(false);
                         mainCamera.SetActive(false);
                         animationCamera.SetActive(true);
@@ -1605,11 +1605,11 @@ public class GameLogicScript : MonoBehaviour
                     }
 
                     yield return new WaitForSeconds(5f);
-                    // Requires l3 == 1 so that only one coroutine copy pays out. It moves to 2
+                    // Requires level3Stage == 1 so that only one coroutine copy pays out. It moves to 2
                     // immediately, before the first yield.
-                    if (delivered && l3 == 1)
+                    if (delivered && level3Stage == 1)
                     {
-                        l3 = 2;
+                        level3Stage = 2;
                         int i;
                         for (i = 0; i < 50; i++)
                         {
@@ -1621,11 +1621,11 @@ public class GameLogicScript : MonoBehaviour
                         }
                         tapdialogue.SetActive(false);
                         GameObject.Find("coinssound").GetComponent<AudioSource>().Stop();
-                        l3 = 3;
+                        level3Stage = 3;
                     }
-                    if (l3 == 3)
+                    if (level3Stage == 3)
                     {
-                        l3 = 4;
+                        level3Stage = 4;
                         animationCamera.SetActive(false);
                         DummyBoxes[1].SetActive(false);
                         DummyBoxes[4].SetActive(false);
@@ -1659,7 +1659,7 @@ public class GameLogicScript : MonoBehaviour
             }
             else if (portsReached == 2)
             {
-                if (l3 == 4)
+                if (level3Stage == 4)
                 {
                     animate = false;
                     speedZero = true;
@@ -1673,7 +1673,7 @@ public class GameLogicScript : MonoBehaviour
                 }
                 else
                 {
-                    if (l3 == 4)
+                    if (level3Stage == 4)
                     {
                         bool box2 = collisionDetection.droppedBox[2];
                         bool box5 = collisionDetection.droppedBox[5];
@@ -1695,7 +1695,7 @@ public class GameLogicScript : MonoBehaviour
                             taphere = DummyBoxes[5];
                             tapArrows[5].SetActive(true);
                         }
-                        l3 = 5;
+                        level3Stage = 5;
                     }
                     yield return new WaitForSeconds(5f);
                     if (delivered)
@@ -1749,7 +1749,7 @@ public class GameLogicScript : MonoBehaviour
             }
             // Stage 0 handles the pickup port: boxes start hidden and appear only after the truck
             // reaches it.
-            if (l4 == 0)
+            if (level4Stage == 0)
             {
                 if (portsReached == 0)
                 {
@@ -1803,13 +1803,13 @@ public class GameLogicScript : MonoBehaviour
                         boxpicktxt.SetActive(false);
                         speedZero = false;
                     }
-                    l4 = 1;
+                    level4Stage = 1;
                     Debug.Log("********Reached at 4a***********");
                 }
             }
             else if (portsReached == 2)
             {
-                if (l4 == 1)
+                if (level4Stage == 1)
                 {
                     speedZero = true;
                     animate = false;
@@ -1839,10 +1839,10 @@ public class GameLogicScript : MonoBehaviour
                     Debug.Log("******4b else part**********");
                     bool box0 = collisionDetection.droppedBox[0];
                     bool box3 = collisionDetection.droppedBox[3];
-                    Debug.Log("l4==============================" + l4);
+                    Debug.Log("l4==============================" + level4Stage);
                     BoxesCheckMethod();
 
-                    if (l4 == 1)
+                    if (level4Stage == 1)
                     {
                         playerVehiclesArray[GameManager.Instance.truckColor].SetActive(false);
                         mainCamera.SetActive(false);
@@ -1900,14 +1900,14 @@ public class GameLogicScript : MonoBehaviour
                             taphere.SetActive(false);
                             taphere = null;
                             delivered = false;
-                            l4 = 2;
+                            level4Stage = 2;
                         }
                     }
                 }
             }
             else if (portsReached == 3)
             {
-                if (l4 == 2)
+                if (level4Stage == 2)
                 {
                     speedZero = true;
                     animate = false;
@@ -1938,10 +1938,10 @@ public class GameLogicScript : MonoBehaviour
                     Debug.Log("******4c else part**********");
                     bool box1 = collisionDetection.droppedBox[1];
                     bool box4 = collisionDetection.droppedBox[4];
-                    Debug.Log("l4==============================" + l4);
+                    Debug.Log("l4==============================" + level4Stage);
                     BoxesCheckMethod();
 
-                    if (l4 == 2)
+                    if (level4Stage == 2)
                     {
                         playerVehiclesArray[GameManager.Instance.truckColor].SetActive(false);
                         mainCamera.SetActive(false);
@@ -2001,14 +2001,14 @@ public class GameLogicScript : MonoBehaviour
                             taphere.SetActive(false);
                             taphere = null;
                             delivered = false;
-                            l4 = 3;
+                            level4Stage = 3;
                         }
                     }
                 }
             }
             else if (portsReached == 4)
             {
-                if (l4 == 3)
+                if (level4Stage == 3)
                 {
                     speedZero = true;
                     animate = false;
@@ -2032,10 +2032,10 @@ public class GameLogicScript : MonoBehaviour
                     Debug.Log("******4d else part**********");
                     bool box2 = collisionDetection.droppedBox[2];
                     bool box5 = collisionDetection.droppedBox[5];
-                    Debug.Log("l4==============================" + l4);
+                    Debug.Log("l4==============================" + level4Stage);
                     BoxesCheckMethod();
 
-                    if (l4 == 3)
+                    if (level4Stage == 3)
                     {
                         playerVehiclesArray[GameManager.Instance.truckColor].SetActive(false);
                         mainCamera.SetActive(false);
@@ -2090,7 +2090,7 @@ public class GameLogicScript : MonoBehaviour
                         }
                         
                         Debug.Log("********level4d ended***********");
-                        l4 = 4;
+                        level4Stage = 4;
                     }
                 }
 
@@ -2112,7 +2112,7 @@ public class GameLogicScript : MonoBehaviour
             // first and third ports, and cargo is checked at the second and fourth.
             if (portsReached == 0)
             {
-                if (l5 == 0)
+                if (level5Stage == 0)
                 {                       // done only once in beginning of game
                     foreach (GameObject box in Boxes)
                     {
@@ -2125,7 +2125,7 @@ public class GameLogicScript : MonoBehaviour
             }
             else if (portsReached == 1)
             {
-                if (l5 == 0)
+                if (level5Stage == 0)
                 {
                     speedZero = true;
                     animate = false;
@@ -2140,10 +2140,10 @@ public class GameLogicScript : MonoBehaviour
                 allLevelsArrayObj[7].SetActive(false);
                 DryPorts[7].SetActive(false);
                 yield return new WaitForSeconds(3f);
-                if (l5 == 0)
+                if (level5Stage == 0)
                 {
                     damagedtruck.SetActive(true);
-                    l5 = 1;
+                    level5Stage = 1;
                 }
                 yield return new WaitForSeconds(3f);
                 damagedtruck.SetActive(false);
@@ -2191,12 +2191,12 @@ public class GameLogicScript : MonoBehaviour
 
             else if (portsReached == 2)
             {
-                Debug.Log("*************l5***************" + l5);
-                if (l5 == 1)
+                Debug.Log("*************l5***************" + level5Stage);
+                if (level5Stage == 1)
                 {
                     Debug.Log("************speed zero**************");
                     speedZero = true;
-                    l5 = 2;
+                    level5Stage = 2;
                 }
                 if (map2 == 1)
                 {
@@ -2262,7 +2262,7 @@ public class GameLogicScript : MonoBehaviour
             }
             else if (portsReached == 3)
             {
-                if (l5 == 2)
+                if (level5Stage == 2)
                 {
                     speedZero = true;
                     animate = false;
@@ -2281,7 +2281,7 @@ public class GameLogicScript : MonoBehaviour
 
                 // damage comes here level 5c
 
-                if (l5 == 2)
+                if (level5Stage == 2)
                 {
                     damagedtruck.SetActive(true);
                     int i;
@@ -2292,7 +2292,7 @@ public class GameLogicScript : MonoBehaviour
                     }
                     yield return new WaitForSeconds(3f);
                     damagedtruck.SetActive(false);
-                    l5 = 3;
+                    level5Stage = 3;
                 }
                 foreach (GameObject box in Boxes)
                 {
@@ -2420,7 +2420,7 @@ public class GameLogicScript : MonoBehaviour
             }
             // Level 6 gives one box pair per pickup port (stops 1–3) and takes them back in the
             // same order at stops 4–6.
-            if (l6 == 0)
+            if (level6Stage == 0)
             {
                 if (portsReached == 0)
                 {
@@ -2430,12 +2430,12 @@ public class GameLogicScript : MonoBehaviour
                     {
                         box.SetActive(false);
                     }
-                    l6 = 1;
+                    level6Stage = 1;
                 }
             }
             else if (portsReached == 1)
             {
-                if (l6 == 1)
+                if (level6Stage == 1)
                 {
                     speedZero = true;
                     if (map3 == 0)
@@ -2452,7 +2452,7 @@ public class GameLogicScript : MonoBehaviour
                     Boxes[3].SetActive(true);
                     boxpicktxt.SetActive(true);
                     yield return new WaitForSeconds(3f);
-                    l6 = 2;
+                    level6Stage = 2;
                     
                 }
                 if (dc4 == 0)
@@ -2481,7 +2481,7 @@ public class GameLogicScript : MonoBehaviour
             }
             else if (portsReached == 2)
             {
-                if (l6 == 2)
+                if (level6Stage == 2)
                 {
                     speedZero = true;
                     if (map3 == 1)
@@ -2498,7 +2498,7 @@ public class GameLogicScript : MonoBehaviour
                     Boxes[4].SetActive(true);
                     boxpicktxt.SetActive(true);
                     yield return new WaitForSeconds(3f);
-                    l6 = 3;
+                    level6Stage = 3;
                 }
                 if (dc4 == 2)
                 {
@@ -2525,7 +2525,7 @@ public class GameLogicScript : MonoBehaviour
 
             }
             else if (portsReached == 3) {
-                if (l6 == 3)
+                if (level6Stage == 3)
                 {
                     speedZero = true;
                     if (map3 == 2)
@@ -2542,7 +2542,7 @@ public class GameLogicScript : MonoBehaviour
                     Boxes[5].SetActive(true);
                     boxpicktxt.SetActive(true);
                     yield return new WaitForSeconds(3f);
-                    l6 = 4;
+                    level6Stage = 4;
                      
                 }
                 if (dc4 == 4)
@@ -2570,7 +2570,7 @@ public class GameLogicScript : MonoBehaviour
             }
             else if (portsReached == 4)
             {
-                if (l6 == 4)
+                if (level6Stage == 4)
                 {
                     speedZero = true;
                     if (map3 == 3)
@@ -2597,7 +2597,7 @@ public class GameLogicScript : MonoBehaviour
                 }
                 else
                 {
-                    if (l6 == 4)
+                    if (level6Stage == 4)
                     {
                         Boxes[0].SetActive(false);
                         Boxes[3].SetActive(false);
@@ -2609,7 +2609,7 @@ public class GameLogicScript : MonoBehaviour
                         gameoverstopper = 1;
                         boxdeliverdtxt.SetActive(true);
                         yield return new WaitForSeconds(3f);
-                        l6 = 5;
+                        level6Stage = 5;
 
                     }
                     if (dc4 == 6)
@@ -2639,7 +2639,7 @@ public class GameLogicScript : MonoBehaviour
             }
             else if (portsReached == 5)
             {
-                if (l6 == 5)
+                if (level6Stage == 5)
                 {
                     speedZero = true;
                     if (map3 == 4)
@@ -2665,7 +2665,7 @@ public class GameLogicScript : MonoBehaviour
                 }
                 else
                 {
-                    if (l6 == 5)
+                    if (level6Stage == 5)
                     {
                         Boxes[1].SetActive(false);
                         Boxes[4].SetActive(false);
@@ -2675,7 +2675,7 @@ public class GameLogicScript : MonoBehaviour
                         gameoverstopper = 2;
                         boxdeliverdtxt.SetActive(true);
                         yield return new WaitForSeconds(3f);
-                        l6 = 6;
+                        level6Stage = 6;
 
                     }
                     if (dc4 == 8)
@@ -2702,7 +2702,7 @@ public class GameLogicScript : MonoBehaviour
             }
             else if (portsReached == 6)
             {
-                if (l6 == 6)
+                if (level6Stage == 6)
                 {
                     speedZero = true;
                     if (map3 == 5)
@@ -2723,13 +2723,13 @@ public class GameLogicScript : MonoBehaviour
                 }
                 else
                 {
-                    if (l6 == 6)
+                    if (level6Stage == 6)
                     {
                         Boxes[2].SetActive(false);
                         Boxes[5].SetActive(false);
                         boxdeliverdtxt.SetActive(true);
                         yield return new WaitForSeconds(3f);
-                        l6 = 7;
+                        level6Stage = 7;
                     }
                     if (dc4 == 10)
                     {
