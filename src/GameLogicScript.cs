@@ -34,7 +34,7 @@ public class GameLogicScript : MonoBehaviour
     private GameObject gameStop;                                                    // Gamepause object.
 
     private GameObject frontWheel;                                                  // FrontWheel object.
-    private GameObject rareWheel;                                                   // RareWheel object.
+    private GameObject rearWheel;                                                   // RearWheel object.
     private GameObject helpScreen;                                                  // HelpScreen object.
 
     private float lapTime;                                                          // Lap Time.
@@ -159,7 +159,7 @@ public class GameLogicScript : MonoBehaviour
     /// </summary>
     public int gameoverstopper;
     public GameObject allBoxDroppedText;
-    private bool allBoxesLost;                                                      // waitMethod started.
+    private bool allBoxesLost;                                                      // allBoxesDroppedMethod started.
 
     private void Awake()
     {
@@ -260,7 +260,7 @@ public class GameLogicScript : MonoBehaviour
         winText = GameObject.Find("WinText");
         pauseText = GameObject.Find("PauseText");
         frontWheel = GameObject.Find("FL");
-        rareWheel = GameObject.Find("RR");
+        rearWheel = GameObject.Find("RR");
         nextLevelBtn = GameObject.Find("NextButton");
 
         // lapTime is the countdown in seconds that Update decrements. timerTime mirrors it for the
@@ -437,11 +437,11 @@ public class GameLogicScript : MonoBehaviour
         {
             StartCoroutine(reachDestinationMethod());
         }
-        // Losing all six boxes ends the run. allBoxesLost starts waitMethod only once.
+        // Losing all six boxes ends the run. allBoxesLost starts allBoxesDroppedMethod only once.
         if (collisionDetection.droppedBox[0] && collisionDetection.droppedBox[1] && collisionDetection.droppedBox[2] && collisionDetection.droppedBox[3] && collisionDetection.droppedBox[4] && collisionDetection.droppedBox[5] && !allBoxesLost)
         {
             allBoxesLost = true;
-            StartCoroutine(waitMethod());
+            StartCoroutine(allBoxesDroppedMethod());
         }
 
         Debug.Log("GameManager.Instance.Rewardvideo" + GameManager.Instance.Rewardvideo);
@@ -534,7 +534,7 @@ public class GameLogicScript : MonoBehaviour
     }
 
     /**************************************************************************/
-    private IEnumerator waitMethod()
+    private IEnumerator allBoxesDroppedMethod()
     {
         yield return new WaitForSeconds(3f);
         allBoxDroppedText.SetActive(true);
@@ -719,18 +719,18 @@ public class GameLogicScript : MonoBehaviour
     /// Cycles through the four angles in order 0→1→2→3→0. Example: with cameraCount at 3, the next
     /// call hides index 3, shows index 0 and resets the count to 0.
     /// </summary>
-    void CameraChange_General_Method(GameObject[] cameObj)
+    void CameraChange_General_Method(GameObject[] cameras)
     {   // Helper class for camera angle change method.
         cameraCount++;
         if (cameraCount < 4)
         {
-            cameObj[cameraCount - 1].SetActive(false);
-            cameObj[cameraCount].SetActive(true);
+            cameras[cameraCount - 1].SetActive(false);
+            cameras[cameraCount].SetActive(true);
         }
         if (cameraCount == 4)
         {
-            cameObj[3].SetActive(false);
-            cameObj[0].SetActive(true);
+            cameras[3].SetActive(false);
+            cameras[0].SetActive(true);
             cameraCount = 0;
         }
     }
@@ -780,13 +780,12 @@ public class GameLogicScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Sets local position and Euler rotation in one call. Despite the parameter name, it is used
-    /// for the bus as well as the cameras.
+    /// Sets local position and Euler rotation in one call, for the bus as well as the cameras.
     /// </summary>
-    void GameObjectPostion_Rotation_Method(GameObject cameraObject, float pX, float pY, float pZ, float rX, float rY, float rZ)
+    void GameObjectPostion_Rotation_Method(GameObject target, float pX, float pY, float pZ, float rX, float rY, float rZ)
     {
-        cameraObject.transform.localPosition = new Vector3(pX, pY, pZ);
-        cameraObject.transform.localRotation = Quaternion.Euler(rX, rY, rZ);
+        target.transform.localPosition = new Vector3(pX, pY, pZ);
+        target.transform.localRotation = Quaternion.Euler(rX, rY, rZ);
     }
 
     void HidetheLevelBar()
@@ -953,15 +952,15 @@ public class GameLogicScript : MonoBehaviour
             destinationmethodstart = false;
 
             // trackcounter is the saved count of unlocked levels. It rises by at most one per win
-            // and stops at 6. Example: tc = 2 and a win on level 2 (now level 3) gives 3 > 2, so
-            // tc becomes 3.
-            int tc = PlayerPrefs.GetInt("trackcounter", 0);
-            if (tc < 6)
+            // and stops at 6. Example: unlockedLevels = 2 and a win on level 2 (now level 3) gives
+            // 3 > 2, so unlockedLevels becomes 3.
+            int unlockedLevels = PlayerPrefs.GetInt("trackcounter", 0);
+            if (unlockedLevels < 6)
             {
-                if (GameManager.Instance.currentLevel > tc)
+                if (GameManager.Instance.currentLevel > unlockedLevels)
                 {
-                    tc++;
-                    PlayerPrefs.SetInt("trackcounter", tc);
+                    unlockedLevels++;
+                    PlayerPrefs.SetInt("trackcounter", unlockedLevels);
                 }
             }
         }
