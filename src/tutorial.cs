@@ -5,22 +5,22 @@ public class tutorial : MonoBehaviour {
 	public GameObject[] buttons;
 	public GameObject[] tutPopups;
 	int count;
-	bool isItemClicked;
-	int arrCount;
-	int limit;
+	bool isButtonShown;
+	int stepCount;
+	int popupOffset;
 	// Use this for initialization
 	void Start () {
 		if (GameManager.Instance.selectedMode == 1) 
 		{
 			if(!GameManager.Instance.isPlayerEnabled)
 			{
-				arrCount=5;
+				stepCount=5;
 			}
 			else
 			{
-				arrCount=2;
+				stepCount=2;
 			}
-			for(int i=0;i<arrCount;i++)
+			for(int i=0;i<stepCount;i++)
 			{
 				if(buttons[i] != null)
 				{
@@ -45,7 +45,7 @@ public class tutorial : MonoBehaviour {
 		if (GameManager.Instance.selectedMode == 1) 
 		{
 			yield return new WaitForSeconds(2f);
-			if(count<arrCount)
+			if(count<stepCount)
 			{
 				Debug.Log("counter :"+count);
 				if(!GameManager.Instance.isPlayerEnabled)
@@ -55,18 +55,18 @@ public class tutorial : MonoBehaviour {
 				}
 				
 				buttons[count].GetComponent<EventTrigger>().enabled=true;
-				tutPopups[count+limit].SetActive(true);
-				tutPopups[count+limit].transform.parent=buttons[count].transform;
-				tutPopups[count+limit].transform.localPosition=new Vector3(0,0,0);
+				tutPopups[count+popupOffset].SetActive(true);
+				tutPopups[count+popupOffset].transform.parent=buttons[count].transform;
+				tutPopups[count+popupOffset].transform.localPosition=new Vector3(0,0,0);
 				if(count == 0 || count == 1 || count == 4 || count == 5 || count == 6)
 				{
-					tutPopups[count+limit].GetComponent<RectTransform>().localPosition = new Vector3(-80f,0f,0f);
+					tutPopups[count+popupOffset].GetComponent<RectTransform>().localPosition = new Vector3(-80f,0f,0f);
 				}
 				if(count == 2 || count == 3)
 				{
-					tutPopups[count+limit].GetComponent<RectTransform>().localPosition = new Vector3(20f,40f,0f);
+					tutPopups[count+popupOffset].GetComponent<RectTransform>().localPosition = new Vector3(20f,40f,0f);
 				}
-				isItemClicked=true;
+				isButtonShown=true;
 			}
 		}
 	}
@@ -87,11 +87,11 @@ public class tutorial : MonoBehaviour {
 	}
 	public void onButtonUp()
 	{
-		if(isItemClicked)
+		if(isButtonShown)
 		{
 			
-			isItemClicked=false; 
-		tutPopups[count+limit].SetActive(false);
+			isButtonShown=false; 
+		tutPopups[count+popupOffset].SetActive(false);
 			if(!GameManager.Instance.isPlayerEnabled)
 			{
 		buttons[count].GetComponent<EventTrigger>().enabled=false;
@@ -100,7 +100,7 @@ public class tutorial : MonoBehaviour {
 		{			SetEventTriggerState(buttons [count].gameObject.GetComponent<EventTrigger> (), EventTriggerType.PointerUp, "onButtonUp", UnityEngine.Events.UnityEventCallState.Off);
 		}
 		Debug.Log("counter :"+count);
-		if(count<arrCount)
+		if(count<stepCount)
 		{
 			count++;
 			StartCoroutine(showNextButton());
@@ -125,11 +125,11 @@ public class tutorial : MonoBehaviour {
 	public void disablePlayerButtons()
 	{
 		count=0;
-		limit=5;
+		popupOffset=5;
 		
 		if (GameManager.Instance.selectedMode == 1) 
 		{
-			arrCount=2;
+			stepCount=2;
 			Debug.Log("inside disable buttons");
 			StartCoroutine(showNextButton());
 			for(int i=0;i<2;i++)
