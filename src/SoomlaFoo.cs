@@ -6,7 +6,7 @@ using Soomla.Store;
 public class SoomlaFoo : MonoBehaviour {
 	
 	public string[] purchaseIDs;
-    string s="<nothing>";
+    string eventLog="<nothing>";
     // Use this for initialization
 	void Start () {
 		//initialize SOOMLA
@@ -26,11 +26,11 @@ public class SoomlaFoo : MonoBehaviour {
 
     public void OnMarketPurchaseStarted(PurchasableVirtualItem pvi){
         Debug.Log("OnMarketPurchaseStarted: "+pvi.ItemId);
-        s=s+"OnMarketPurchaseStarted: "+pvi.ItemId;
+        eventLog=eventLog+"OnMarketPurchaseStarted: "+pvi.ItemId;
     }
     public void OnItemPurchaseStarted(PurchasableVirtualItem pvi){
         Debug.Log("OnItemPurchaseStarted: "+pvi.ItemId);
-        s=s+"OnItemPurchaseStarted: "+pvi.ItemId;
+        eventLog=eventLog+"OnItemPurchaseStarted: "+pvi.ItemId;
     }
     public void OnMarketPurchase(PurchasableVirtualItem pvi, string item, Dictionary<string, string> parameters){
         Debug.Log("OnMarketPurchase: "+pvi.ItemId);
@@ -38,22 +38,22 @@ public class SoomlaFoo : MonoBehaviour {
             remove_ads();
             Debug.Log("Test Purchased Successfully !");
         } 
-        s=s+"OnMarketPurchase: "+pvi.ItemId;
+        eventLog=eventLog+"OnMarketPurchase: "+pvi.ItemId;
 
     }
     public void OnItemPurchased(PurchasableVirtualItem pvi, string item){
         Debug.Log("OnItemPurchased: "+pvi.ItemId);
-        s=s+"OnItemPurchased: "+pvi.ItemId;
+        eventLog=eventLog+"OnItemPurchased: "+pvi.ItemId;
 
     }
     public void OnStoreControllerInitialized(){
         Debug.Log("OnStoreControllerInitialized");
-        s+="OnStoreControllerInitialized";
+        eventLog+="OnStoreControllerInitialized";
         
     }
 	public void OnUnexpectedErrorInStore(string err) {
         Debug.Log("OnUnexpectedErrorInStore"+err);
-        s=s+"OnUnexpectedErrorInStore"+err;
+        eventLog=eventLog+"OnUnexpectedErrorInStore"+err;
 	}
 
     public void remove_ads() {
