@@ -1018,8 +1018,8 @@ public class GameLogicScript : MonoBehaviour
             nextLevelBtn.SetActive(true);
             resumeBtnObj.SetActive(false);
             ConsoliAds.Instance.ShowSequence(4);
-            // Level 6 is the last level with a follow-up, so it offers no Next button.
-            // currentLevel has already been advanced by gameWin before this check.
+            // Level 6 is the last level, so its win offers no Next button. gameWin shows the
+            // dialog before it advances currentLevel.
             if (GameManager.Instance.currentLevel == 6)
             {
                 nextLevelBtn.SetActive(false);
