@@ -4,7 +4,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The level scene: jobs 1-20 of shared/JOBS.md, each with the rules it rests on.</summary>
+/// <summary>The level scene (scene 1): what the player does there, each with the rules it rests on.</summary>
 public class LevelTests : Play
 {
 	[Theory]

@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityStandardAssets.Utility;
 using Xunit;
 
-/// <summary>The menu scene and the rest: jobs 21-26 of shared/JOBS.md, each with the rules it rests on.</summary>
+/// <summary>The menu scene (scene 0) and the rest of the scripts, each with the rules it rests on.</summary>
 public class MenuTests : Play
 {
 	[Fact]
